@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class ballroll : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	/// <summary>
+	/// Stay fires every physics step while touching, restarting the sound each time.
+	/// </summary>
+	void OnCollisionStay (Collision collision)
+	{
+
+		if (collision.gameObject.tag == "glass" || collision.gameObject.tag == "loder") {
+			GetComponent<AudioSource> ().Play ();
+		}
+	}
+}
