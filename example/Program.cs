@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static class Host
 {
-    public static GameObject ball;
+    static GameObject ball;
     static readonly HashSet<GameObject> started = new HashSet<GameObject>();
     static int frames;
 
