@@ -15,13 +15,14 @@ public class ballroll : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Stay fires every physics step while touching, restarting the sound each time.
+	/// Stay fires every physics step while touching; the sound starts again only once it has ended.
 	/// </summary>
 	void OnCollisionStay (Collision collision)
 	{
 
 		if (collision.gameObject.tag == "glass" || collision.gameObject.tag == "loder") {
-			GetComponent<AudioSource> ().Play ();
+			if (!GetComponent<AudioSource> ().isPlaying)
+				GetComponent<AudioSource> ().Play ();
 		}
 	}
 }

@@ -44,6 +44,7 @@ public class debug : MonoBehaviour
     {
         if (0 < Input.touchCount)
         {
+            t = Input.GetTouch(0);
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 powtime = Time.time;

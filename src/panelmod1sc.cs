@@ -28,7 +28,7 @@ public class panelmod1sc : MonoBehaviour {
 
 	private void open(){
 
-		// Guard keeps repeated open calls from shifting the panel up again; close has no such
+		// Guard keeps repeated open calls from shifting the panel up again; close has the same
 		// guard.
 		if(!openflag){
 			GameObject p=transform.Find("panel").gameObject;
@@ -57,18 +57,20 @@ public class panelmod1sc : MonoBehaviour {
 	private void close(){
 
 
-		GameObject p=transform.Find("panel").gameObject;
+		if(openflag){
+			GameObject p=transform.Find("panel").gameObject;
 
-		panelpos=p.transform.localPosition;
-		panelpos.y-=0.8f;
-		panelpos.z+=0.28f;
+			panelpos=p.transform.localPosition;
+			panelpos.y-=0.8f;
+			panelpos.z+=0.28f;
 
-		p.transform.localPosition=panelpos;
-		p.transform.localRotation= Quaternion.Euler (0,0,0);
+			p.transform.localPosition=panelpos;
+			p.transform.localRotation= Quaternion.Euler (0,0,0);
 
-		openflag=false;
+			openflag=false;
 
-		GetComponent<AudioSource>().clip = c;
-		GetComponent<AudioSource>().Play ();
+			GetComponent<AudioSource>().clip = c;
+			GetComponent<AudioSource>().Play ();
+		}
 	}
 }

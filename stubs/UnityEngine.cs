@@ -266,7 +266,14 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         public AudioClip clip;
-        public void Play() => Debug.Log(("sound: " + gameObject.name + " " + clip?.name).TrimEnd());
+        float end = float.MinValue;
+        /// <summary>A sound here lasts one second of game time.</summary>
+        public bool isPlaying => Time.time < end;
+        public void Play()
+        {
+            end = Time.time + 1f;
+            Debug.Log(("sound: " + gameObject.name + " " + clip?.name).TrimEnd());
+        }
     }
 
     public class Rigidbody : Component

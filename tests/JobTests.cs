@@ -106,6 +106,9 @@ public class JobTests
         Assert.Equal(new Vector3(0f, 0f, 0f), panel.localPosition);
         Assert.Equal(Quaternion.Euler(0f, 0f, 0f), panel.localRotation);
         Assert.Equal(1, Count(output, "sound: pp c"));
+        output = More("enter tablebase/pp/hole");
+        Assert.Equal(new Vector3(0f, 0f, 0f), panel.localPosition);
+        Assert.Equal(0, Count(output, "sound: pp c"));
     }
 
     [Fact]
@@ -156,11 +159,19 @@ public class JobTests
     public void BallSoundsOnGlassOrLoderAndOnHitsWhileKugiExists()
     {
         Table();
-        Assert.Equal(2, Count(More("hit ball glass"), "sound: ball(Clone)"));
-        Assert.Equal(2, Count(More("hit ball loder"), "sound: ball(Clone)"));
         Assert.Equal(1, Count(More("hit ball paylamp"), "sound: ball(Clone)"));
         GameObject.Destroy(Find("kugi"));
         Assert.Equal(0, Count(More("hit ball paylamp"), "sound: ball(Clone)"));
+        Assert.Equal(1, Count(More("hit ball glass"), "sound: ball(Clone)"));
+        // Staying on the loder for 1.5 s of physics steps: the sound plays through once, then again.
+        var ball = Balls.Last();
+        var from = log.GetStringBuilder().Length;
+        for (int step = 0; step < 90; step++)
+        {
+            ball.SendMessage("OnCollisionStay", new Collision { gameObject = Find("loder") });
+            More("wait 0.02");
+        }
+        Assert.Equal(1, Count(log.ToString().Substring(from), "sound: ball(Clone)"));
     }
 
     [Fact]
