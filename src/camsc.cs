@@ -48,8 +48,8 @@ public class camsc : MonoBehaviour
         if (GUI.Button(new Rect(570f, 160f, 160f, 160f), btntex2, "button"))
         {
 
-            // Wraps after 3; this must match posarr's length of 4.
-            if (posint == 3)
+            // After the last pose, back to the first.
+            if (posint == posarr.Length - 1)
             {
                 posint = 0;
             }
