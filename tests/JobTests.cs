@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of shared/JOBS.md, each from a fresh host driven by typed command lines.
+// One test for each thing the game does, each from a fresh host driven by typed command lines.
 public class JobTests
 {
     static StringWriter log;
